@@ -24,13 +24,17 @@ namespace UnityEngine {
 
 		// Awake of every new component, then Start once, then Update; a level load ends the frame.
 		public static void Frame () {
-			foreach(string step in new[] {"Awake", "Start", "Update"})
-				foreach(MonoBehaviour b in objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList()){
-					if(step == "Awake" && b.awoken || step == "Start" && b.started) continue;
-					if(step == "Awake") b.awoken = true;
-					if(step == "Start") b.started = true;
-					b.GetType().GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)?.Invoke(b, null);
-				}
+			List<MonoBehaviour> all = objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+			foreach(MonoBehaviour b in all.Where(b => !b.awoken)){
+				b.awoken = true;
+				Call(b, "Awake");
+			}
+			foreach(MonoBehaviour b in all.Where(b => !b.started)){
+				b.started = true;
+				Call(b, "Start");
+			}
+			foreach(MonoBehaviour b in all)
+				Call(b, "Update");
 			Input.mouseDown = false;
 			Input.buttonDown = null;
 			if(nextLevel != null){
@@ -38,6 +42,11 @@ namespace UnityEngine {
 				nextLevel = null;
 				Load(name);
 			}
+		}
+
+		// The scripts' messages are private, so they are called by name.
+		static void Call (MonoBehaviour b, string message) {
+			b.GetType().GetMethod(message, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)?.Invoke(b, null);
 		}
 	}
 
