@@ -94,7 +94,6 @@ public static class Program {
 	static void Build (string scene) {
 		if(scene == "title" || scene == "submit") return;	// their scripts are not part of this code
 		GameObject cam = Obj("Main Camera");
-		cam.tag = "MainCamera";
 		cam.AddComponent<Camera>();
 		SpriteRenderer fade = Spr("Fade", "fade");
 		fade.color = new Color(0, 0, 0, 1);
