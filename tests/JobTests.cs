@@ -60,12 +60,9 @@ public class JobTests {
 		Play.Until(() => Game_Main.gamef != 2);
 	}
 
-	// Ten wins: the score stands at 9 when the enemy plays Choki against Gu.
+	// Ten wins: the score stands at 9 when Gu beats the enemy's Choki.
 	static string ToClear () {
-		Play.Load("game");
-		Play.ToInput(0, 5, 0);
-		Game_Main.score = 9;
-		Play.Do("key Gu");
+		Play.Round(0, 1, 9);
 		return Play.Until(() => Game_Main.gamef == 5 && Game_Main.gamec == 0);
 	}
 

@@ -46,6 +46,20 @@ static class Play {
 		UnityEngine.Random.InitState(1);
 	}
 
+	// One round of the game from its start: hands 0 Gu, 1 Choki, 2 Pa; the enemy's counts force its
+	// hand. The screen one frame after the reveal is judged.
+	public static string Round (int my, int enemy, int score = 0, int drawc = 0) {
+		Load("game");
+		int[] enrate = new int[3];
+		enrate[enemy] = 5;
+		ToInput(enrate);
+		Game_Main.score = score;
+		Game_Main.drawc = drawc;
+		Do("key " + new[] {"Gu", "Choki", "Pa"}[my]);
+		Until(() => Game_Main.gamef != 1 && Game_Main.gamef != 2);
+		return Do("wait 1");
+	}
+
 	// The records of the ranking server's file; null for no file.
 	public static void Ranking (string records) {
 		string path = Path.Combine(Path.GetTempPath(), "janken-ranking-test.txt");

@@ -7,19 +7,6 @@ using Xunit;
 /// </summary>
 public class RuleTests {
 
-	// Hands: 0 Gu, 1 Choki, 2 Pa; the enemy's counts force its hand.
-	static string PlayRound (int my, int enemy, int score = 0, int drawc = 0) {
-		Play.Load("game");
-		int[] enrate = new int[3];
-		enrate[enemy] = 5;
-		Play.ToInput(enrate);
-		Game_Main.score = score;
-		Game_Main.drawc = drawc;
-		Play.Do("key " + new[] {"Gu", "Choki", "Pa"}[my]);
-		Play.Until(() => Game_Main.gamef != 1 && Game_Main.gamef != 2);
-		return Play.Do("wait 1");
-	}
-
 	[Theory]
 	[InlineData(0, 0, 0)]
 	[InlineData(0, 1, 4)]
@@ -31,7 +18,7 @@ public class RuleTests {
 	[InlineData(2, 1, 6)]
 	[InlineData(2, 2, 0)]
 	public void EachPairOfHandsIsJudged (int my, int enemy, int phase) {
-		PlayRound(my, enemy);
+		Play.Round(my, enemy);
 		Assert.Equal(phase, Game_Main.gamef);
 	}
 
@@ -57,7 +44,7 @@ public class RuleTests {
 	[InlineData(0, "あいこだ!")]
 	[InlineData(6, "あいこばかりで疲れる…")]
 	public void DrawLineFollowsTheDrawCountUpToItsLast (int drawc, string line) {
-		PlayRound(1, 1, 0, drawc);
+		Play.Round(1, 1, 0, drawc);
 		Assert.Contains("Fukidashi_Text says: " + line, Play.Until(line));
 		Assert.Equal(drawc + 1, Game_Main.drawc);
 	}
@@ -66,12 +53,12 @@ public class RuleTests {
 	[InlineData(7, "足マンが出るが、見たか?")]
 	[InlineData(12, "また会おう、ラッキーガイ!")]
 	public void LossLineFollowsHalfTheScoreUpToItsLast (int score, string line) {
-		Assert.Contains("Fukidashi_Text says: " + line, PlayRound(0, 2, score));
+		Assert.Contains("Fukidashi_Text says: " + line, Play.Round(0, 2, score));
 	}
 
 	[Fact]
 	public void WinLabelIsPluralFromTwo () {
-		PlayRound(2, 0, 1);
+		Play.Round(2, 0, 1);
 		Assert.Contains("CharParent_WinCount spells: \" 2 WINS\"", Play.Until("WIN!!"));
 	}
 
