@@ -30,13 +30,14 @@ public static class Program {
 
 	public static void Command (string line) {
 		string[] w = line.Trim().Split(' ', 2);
+		GameObject target = Engine.objects.Find(o => w[0] == "click" && o.name == w[1]);
 		if(w[0] == "wait"){
 			for(int i = int.Parse(w[1]); i > 0; i--) Engine.Frame();
 		}else if(w[0] == "key"){
 			Input.buttonDown = w[1];
 			Engine.Frame();
-		}else if(w[0] == "click" && Engine.objects.Any(o => o.name == w[1])){
-			Input.mousePosition = Engine.objects.First(o => o.name == w[1]).transform.position;
+		}else if(target != null){
+			Input.mousePosition = target.transform.position;
 			Input.mouseDown = true;
 			Engine.Frame();
 		}else if(w[0] == "load"){
