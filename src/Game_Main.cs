@@ -167,9 +167,9 @@ public class Game_Main : MonoBehaviour {
 		int i, maxrate;
 
 		//画面振動用
-		scrx = gameObject.transform.position.x;
 		// Screen shake: x drifts left and y drifts up by 0.01 per frame, each wrapping across the
 		// range -0.16 to 0.16; z is always forced to 0.
+		scrx = gameObject.transform.position.x;
 		scry = gameObject.transform.position.y;
 		scrz = gameObject.transform.position.z;
 		scrx = scrx - 0.01f;
